@@ -16,6 +16,7 @@ namespace NorteNor.Interop.Stubs
     public class DPApiCore : IDPApiCore
     {
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, IPolicy> policies = new Dictionary<string, IPolicy>();
 
         #region Accounts
 
@@ -177,19 +178,21 @@ namespace NorteNor.Interop.Stubs
         #region Policies
 
         /// <summary>
-        /// Not supported by the stand-in.
+        /// Keeps the policy under the key.
         /// </summary>
         public void RegisterPolicy(string policyKey, IPolicy policy)
         {
-            throw new NotSupportedException();
+            policies[policyKey] = policy;
         }
 
         /// <summary>
-        /// Not supported by the stand-in.
+        /// Returns the policy kept under the key, or null.
         /// </summary>
         public IPolicy GetPolicy(string key)
         {
-            throw new NotSupportedException();
+            IPolicy policy;
+            policies.TryGetValue(key, out policy);
+            return policy;
         }
         #endregion
 
