@@ -17,6 +17,7 @@ namespace NorteNor.Interop.Stubs
     {
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, IPolicy> policies = new Dictionary<string, IPolicy>();
+        private int accountsCreated;
 
         #region Accounts
 
@@ -37,7 +38,7 @@ namespace NorteNor.Interop.Stubs
             accounts[userName.ToString()] = new Account
             {
                 UserName = userName,
-                Sid = String.Format("S-1-5-21-{0}", 1000 + accounts.Count),
+                Sid = String.Format("S-1-5-21-{0}", 1000 + accountsCreated++),
                 Password = new NetworkCredential(String.Empty, password).Password,
                 EnrolledCredentials = CredentialTypes.Password
             };
