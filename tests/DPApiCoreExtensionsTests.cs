@@ -34,6 +34,17 @@ namespace NorteNor.Interop.Tests
         }
 
         [Fact]
+        public void PolicyMethodsWithoutARegisteredPolicy()
+        {
+            Assert.Equal("none", core.GetPolicyValue(PolicyKeys.PasswordManagerDisabled, (object)"none"));
+            Assert.Equal(7, core.GetPolicyValue<int>(PolicyKeys.PasswordManagerDisabled, 7));
+            Assert.Throws<ArgumentException>(() => core.SetPolicyValue(PolicyKeys.PasswordManagerDisabled, true));
+            Assert.False(core.TrySetPolicyValue(PolicyKeys.PasswordManagerDisabled, true));
+            core.DeletePolicyValue(PolicyKeys.PasswordManagerDisabled);
+            Assert.False(core.TryDeletePolicyValue(PolicyKeys.PasswordManagerDisabled));
+        }
+
+        [Fact]
         public void SetPolicyValueRefusesNullAndDeletePolicyValueClears()
         {
             core.RegisterPolicy(PolicyKeys.StandaloneMode, new Policy("StandaloneMode", PolicyEditRights.Default, false));

@@ -35,8 +35,8 @@ namespace NorteNor.Interop.Core
             if (String.IsNullOrWhiteSpace(policyKey))
                 throw new ArgumentException("Value cannot be null or whitespace.", "policyKey");
 
-            // method Read can actually return Null
-            return coreInstance.GetPolicy(policyKey).Read(PolicySource.Current) ?? defaultValue;
+            // GetPolicy returns Null for an unregistered key, and method Read can actually return Null
+            return coreInstance.GetPolicy(policyKey)?.Read(PolicySource.Current) ?? defaultValue;
         }
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace NorteNor.Interop.Core
             if (String.IsNullOrWhiteSpace(policyKey))
                 throw new ArgumentException("Value cannot be null or whitespace.", "policyKey");
 
-            // method Read can actually return Null
-            object v = coreInstance.GetPolicy(policyKey).Read(PolicySource.Current);
+            // GetPolicy returns Null for an unregistered key, and method Read can actually return Null
+            object v = coreInstance.GetPolicy(policyKey)?.Read(PolicySource.Current);
 
             // return the default value if object v is null (regardless the type T, since defaultvalue is already of type T),
             // or cast and return the value if it's not null
@@ -85,8 +85,12 @@ namespace NorteNor.Interop.Core
             if (value == null)
                 throw new ArgumentNullException("value");
 
+            IPolicy policy = coreInstance.GetPolicy(policyKey);
+            if (policy == null)
+                throw new ArgumentException("No policy is registered under this key.", "policyKey");
+
             // Writes without checking edit rights, unlike TrySetPolicyValue.
-            coreInstance.GetPolicy(policyKey).Write(value);
+            policy.Write(value);
         }
 
         /// <summary>
@@ -110,8 +114,8 @@ namespace NorteNor.Interop.Core
             IPolicy policy = coreInstance.GetPolicy(policyKey);
             // Elevated processes need AdminCanWrite and non-elevated ones UserCanWrite; one right
             // does not stand in for the other.
-            if (isElevated && policy.EditRights.HasFlag(PolicyEditRights.AdminCanWrite)
-                || !isElevated && policy.EditRights.HasFlag(PolicyEditRights.UserCanWrite))
+            if (policy != null && (isElevated && policy.EditRights.HasFlag(PolicyEditRights.AdminCanWrite)
+                || !isElevated && policy.EditRights.HasFlag(PolicyEditRights.UserCanWrite)))
             {
                 policy.Write(value);
                 return true;
@@ -136,8 +140,8 @@ namespace NorteNor.Interop.Core
             if (String.IsNullOrWhiteSpace(policyKey))
                 throw new ArgumentException("Value cannot be null or whitespace.", "policyKey");
 
-            // Deletes without checking edit rights, unlike TryDeletePolicyValue.
-            coreInstance.GetPolicy(policyKey).Delete();
+            // Deletes without checking edit rights, unlike TryDeletePolicyValue; an unregistered key has no value to delete.
+            coreInstance.GetPolicy(policyKey)?.Delete();
         }
 
         /// <summary>
@@ -156,8 +160,8 @@ namespace NorteNor.Interop.Core
 
             IPolicy policy = coreInstance.GetPolicy(policyKey);
             // Uses the same elevation-based rights rule as TrySetPolicyValue.
-            if (isElevated && policy.EditRights.HasFlag(PolicyEditRights.AdminCanWrite)
-                || !isElevated && policy.EditRights.HasFlag(PolicyEditRights.UserCanWrite))
+            if (policy != null && (isElevated && policy.EditRights.HasFlag(PolicyEditRights.AdminCanWrite)
+                || !isElevated && policy.EditRights.HasFlag(PolicyEditRights.UserCanWrite)))
             {
                 policy.Delete();
                 return true;
