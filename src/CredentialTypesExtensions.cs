@@ -21,17 +21,17 @@ namespace NorteNor.Interop
             ulong value = (ulong)source;
             var credentialTypes = new List<CredentialTypes>();
             const int enumBits = sizeof(ulong) * 8;
-            var uintOne = 1ul;
+            var flag = 1ul;
             // All 64 bits are scanned, so All yields 64 entries, including bits with no named
             // member.
             for (int i = 0; i < enumBits; i++)
             {
-                if ((value & uintOne) != 0)
+                if ((value & flag) != 0)
                 {
                     // For example Password | Smartcard (0b101) yields [Password, Smartcard].
-                    credentialTypes.Add((CredentialTypes)uintOne);
+                    credentialTypes.Add((CredentialTypes)flag);
                 }
-                uintOne <<= 1;
+                flag <<= 1;
             }
             return credentialTypes.ToArray();
         }
