@@ -9,10 +9,10 @@ namespace NorteNor.Interop.Core
 
         static DPApiCoreExtensions()
         {
-            var principal = WindowsIdentity.GetCurrent();
+            var identity = WindowsIdentity.GetCurrent();
             // The process counts as elevated when the token owner differs from the user SID; this
             // is read once per process and cached.
-            isElevated = principal.Owner != principal.User;
+            isElevated = identity.Owner != identity.User;
         }
 
         #region Policy methods
